@@ -20,6 +20,7 @@ namespace WelraNex.NecroShredder.Tests
 	{
 		public List<string> Messages = new List<string>();
 		Queue<string> paths;
+		HashSet<Form> seen = new HashSet<Form>();
 		Timer timer = new Timer();
 
 		public Answerer(params string[] paths)
@@ -34,6 +35,9 @@ namespace WelraNex.NecroShredder.Tests
 		{
 			foreach(Form form in Application.OpenForms.Cast<Form>().ToList())
 			{
+				// A window is answered from the tick after it is first seen, once it has settled.
+				if(seen.Add(form))
+					continue;
 				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				List<Control> all = All(form).ToList();
 				ComboBox fileName = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
@@ -72,18 +76,20 @@ namespace WelraNex.NecroShredder.Tests
 	public class MainFormTests : IDisposable
 	{
 		MainForm form = new MainForm();
-		List<string> temp = new List<string>();
+		// Mono's file dialog deadlocks when it closes while making thumbnails of images in its
+		// folder, so it opens in a folder of the test's own.
+		string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 
 		public MainFormTests()
 		{
+			Get<OpenFileDialog>("openFileDialog").InitialDirectory = dir;
 			form.Show();
 		}
 
 		public void Dispose()
 		{
 			form.Close();
-			foreach(string path in temp)
-				File.Delete(path);
+			Directory.Delete(dir, true);
 		}
 
 		T Get<T>(string name)
@@ -95,9 +101,8 @@ namespace WelraNex.NecroShredder.Tests
 
 		string TempFile(string content)
 		{
-			string path = Path.GetTempFileName();
+			string path = Path.Combine(dir, Path.GetRandomFileName());
 			File.WriteAllText(path, content);
-			temp.Add(path);
 			return path;
 		}
 
