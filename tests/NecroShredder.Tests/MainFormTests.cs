@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using WelraNex.NecroShredder;
 
 // WinForms under Mono is not thread-safe.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -47,13 +46,16 @@ namespace WelraNex.NecroShredder.Tests
 					Messages.Add((string)text.GetValue(form));
 					form.Close();
 				}
-				else if(fileName != null && open != null && paths.Count > 0)
-				{
-					fileName.Text = paths.Dequeue();
-					open.PerformClick();
-				}
 				else if(fileName != null && open != null)
-					form.Close();
+				{
+					if(paths.Count == 0)
+						form.Close();
+					else
+					{
+						fileName.Text = paths.Dequeue();
+						open.PerformClick();
+					}
+				}
 			}
 		}
 
