@@ -96,8 +96,10 @@ namespace WelraNex.NecroShredder
 					Random r = new Random();
 					// Shifts the length by a random amount from minus half up to just under plus
 					// half, e.g. 1000 bytes becomes 500 to 1499.
-					currentFileLength += r.Next((int)-currentFileLength / 2, (int)currentFileLength / 2);
+					currentFileLength += (long)(r.NextDouble() * currentFileLength) - currentFileLength / 2;
 				}
+				// A shrunk file is still overwritten over its old length before it is cut.
+				long overwriteLength = Math.Max(fileInfo.Length, currentFileLength);
 
 				// Overwriting!!
 				Random chars = new Random();
@@ -105,13 +107,13 @@ namespace WelraNex.NecroShredder
 				{
 					for(int i = 0; i < times; i++)
 					{
-						// Truncate empties the file each pass, so every pass writes from offset
-						// zero up to the chosen length.
-						FileStream fs = fileInfo.Open(FileMode.Truncate, FileAccess.Write);
-						for(long j = 0; j < currentFileLength; j++)
-							fs.WriteByte((byte)chars.Next(255));
-						
-						fs.Close();
+						// Every pass writes in place from offset zero, then sets the chosen length.
+						using(FileStream fs = fileInfo.Open(FileMode.Open, FileAccess.Write))
+						{
+							for(long j = 0; j < overwriteLength; j++)
+								fs.WriteByte((byte)chars.Next(256));
+							fs.SetLength(currentFileLength);
+						}
 						UpdateProgressBars(1, progress);
 					}
 				}
@@ -119,11 +121,12 @@ namespace WelraNex.NecroShredder
 				{
 					for(int i = 0; i < times; i++)
 					{
-						FileStream fs = fileInfo.Open(FileMode.Truncate, FileAccess.Write);
-						for(long j = 0; j < currentFileLength; j++)
-							fs.WriteByte((byte)'0');
-						
-						fs.Close();
+						using(FileStream fs = fileInfo.Open(FileMode.Open, FileAccess.Write))
+						{
+							for(long j = 0; j < overwriteLength; j++)
+								fs.WriteByte((byte)'0');
+							fs.SetLength(currentFileLength);
+						}
 						UpdateProgressBars(1, progress);
 					}
 				}

@@ -176,6 +176,12 @@ namespace WelraNex.NecroShredder.Tests
 				Assert.Empty(answerer.Messages);
 				Assert.Equal(2, bar.Value);
 
+				// A length past 2 GB no longer fits an int; a sparse file and no pass keep it quick.
+				string big = TempFile("");
+				using(FileStream fs = File.OpenWrite(big))
+					fs.SetLength(3L << 30);
+				Methods.ShredFile(big, 0, true, false, false, bar);
+
 				Methods.ShredFile(path + ".missing", 3, true, true, false, bar);
 				// A file held open by another stream cannot be opened for writing.
 				using(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.None))
